@@ -45,6 +45,7 @@ namespace ZALRIREN.Plugins.CustomToolCreater
             container.RegisterThemeManagement(_plugin._themeManager);
             // The layout is looked up by its name and the current user's code.
             container.Init(_layoutInfo.Name, _plugin._context.UserCode);
+            _plugin.Item.Closing += LayoutDocument_Closing;
         }
 
         internal void Dispose()
@@ -122,8 +123,9 @@ namespace ZALRIREN.Plugins.CustomToolCreater
             dialog.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             if(dialog.ShowDialog() == true)
             {
-                // The dialog has already renamed the entry through the data provider; here only
-                // the tab title is updated.
+                // The dialog has already renamed the entry through the data provider; here the
+                // name and the tab title are updated.
+                _layoutInfo.Name = dialog.Name;
                 _plugin.Item.Title = dialog.Name;
             }
         }
@@ -147,6 +149,7 @@ namespace ZALRIREN.Plugins.CustomToolCreater
                 // Lock stays hidden because saving leaves the tool locked, which is the same menu
                 // state a named tool has on first load.
                 SaveLayout(new LayoutInfo { Name = dialog.Name });
+                _layoutInfo.Name = dialog.Name;
 
                 menuSaveLayout.Visibility = Visibility.Collapsed;
                 menuDeleteLayout.Visibility = Visibility.Collapsed;
@@ -188,7 +191,7 @@ namespace ZALRIREN.Plugins.CustomToolCreater
                     }
                     else
                     {
-                        // A named tool is saved under the name it was opened with.
+                        // A named tool is saved under the name it was last saved or renamed under.
                         SaveLayout(_layoutInfo);
                     }
                     
