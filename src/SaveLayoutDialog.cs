@@ -37,7 +37,7 @@ namespace ZALRIREN.Plugins.CustomToolCreater
             // if that fails. A new tool only returns the name, and the caller saves it.
             if (!string.IsNullOrEmpty(_layoutInfo.Name))
             {
-                if (ComponentsDataProvider.UpdateComponentName(new LayoutInfo { Name = txtToolName.Text }))
+                if (ComponentsDataProvider.UpdateComponentName(_layoutInfo, txtToolName.Text))
                     this.DialogResult = true;
                 else
                     ZalrirenMessageBox.Show("重命名失败");

@@ -33,11 +33,14 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// 记下新名称，名称已被占用时为 false
+        /// 把工具从 layoutInfo.Name 改名为 newName，新名称已被其他工具占用时为 false
         /// </summary>
-        public static bool UpdateComponentName(LayoutInfo layoutInfo)
+        public static bool UpdateComponentName(LayoutInfo layoutInfo, string newName)
         {
-            return _names.Add(layoutInfo.Name);
+            if (newName != layoutInfo.Name && _names.Contains(newName))
+                return false;
+            _names.Remove(layoutInfo.Name);
+            return _names.Add(newName);
         }
     }
 
@@ -77,7 +80,7 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         public void SavaLayout(LayoutInfo layoutInfo)
         {
-            ComponentsDataProvider.UpdateComponentName(layoutInfo);
+            ComponentsDataProvider.UpdateComponentName(layoutInfo, layoutInfo.Name);
             IsEnabled = false;
             _isModified = false;
         }
