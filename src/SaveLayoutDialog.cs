@@ -20,7 +20,7 @@ namespace ZALRIREN.Plugins.CustomToolCreater
             InitializeComponent();
             this.txtToolName.Focus();
             // Owning the dialog by the main window keeps it above the client while it is modal.
-            this.Owner = System.Windows.Application.Current.MainWindow;
+            this.Owner = Application.Current.MainWindow;
             // The box starts with the current name fully selected, so typing replaces it; it is
             // empty for a new tool.
             txtToolName.Text = layoutInfo.Name;
@@ -68,7 +68,7 @@ namespace ZALRIREN.Plugins.CustomToolCreater
                 return false;
             }
             // The data provider decides whether the name is already taken.
-            if (!ZALRIREN.Framework.Components.ComponentsDataProvider.CheckComponentName(new LayoutInfo { Name = txtToolName.Text }))
+            if (!ComponentsDataProvider.CheckComponentName(new LayoutInfo { Name = txtToolName.Text }))
             {
                 ZalrirenMessageBox.Show("工具名称重复", "提示");
                 return false;
